@@ -111,6 +111,13 @@ namespace Brivono.Dalvarix.Model
 
         public static string CodeSerialName { get; set; } = "COM1";
 
+        /// <summary>
+        /// Keyence PLC address used by KeyenceHelper.ConnectDevice.
+        /// </summary>
+        public static string PlcIp { get; set; } = "192.168.0.10";
+
+        public static int PlcPort { get; set; } = 8000;
+
         public static string OneLightModelColor { get; set; } = "#FF0000FF";
 
         public static string TwoLightModelColor { get; set; } = "#FF0000FF";

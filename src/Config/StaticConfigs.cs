@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using bottle_size;
-using VT.Client.Module.Xml;
 
 namespace Brivono.Dalvarix.Model.Config
 {

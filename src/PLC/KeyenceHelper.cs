@@ -711,13 +711,13 @@ namespace Brivono.Dalvarix.Model.PLC
             }
         }
         /// <summary>
-        /// Creates a new client at a fixed IP and port on each call. The previous instance is
+        /// Creates a new client at Parameters.PlcIp and PlcPort on each call. The previous instance is
         /// replaced without closing it. On success it builds the timer but does not start it, so
         /// StartCheck must follow.
         /// </summary>
         public static bool ConnectDevice()
         {
-            kyMcFinsNet = new KeyenceMcNet("192.168.0.10", 8000);
+            kyMcFinsNet = new KeyenceMcNet(Parameters.PlcIp, Parameters.PlcPort);
             try
             {
                 OperateResult result = kyMcFinsNet.ConnectServer();

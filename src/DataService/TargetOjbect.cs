@@ -1,0 +1,7 @@
+namespace Brivono.Dalvarix.DataService
+{
+    public enum TargetOjbect
+    {
+        UpperPCGeneral
+    }
+}
