@@ -159,6 +159,16 @@ namespace Brivono.Dalvarix.Model.Robot
 
             if (IsConnect)
             {
+                var ars = Send("RCP A").Split(',');
+                if (ars.Length >= 4)
+                {
+                    paras.RobotRpos = Convert.ToInt32(ars[0]);
+                    paras.UpRobotForkpos = Convert.ToInt32(ars[1]);
+                    paras.RobotZpos = Convert.ToInt32(ars[2]);
+                    paras.DownRobotForkpos = Convert.ToInt32(ars[3]);
+                }
+                paras.IsUpHave = Send(RobotCmd.INPUTAAddr + "6") == "0";
+                paras.IsDownHave = Send(RobotCmd.INPUTAAddr + "9") == "0";
             }
 
             return bRet;

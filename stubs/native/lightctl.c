@@ -1,8 +1,9 @@
 /* Stand-in for a light controller on a serial line: opens a pseudo-terminal, prints the
- * device path on its first line, then decodes each 6-byte frame (0xD1, 0x0A + channel,
- * command, intensity, 0x00, XOR of the five) and prints "CH <channel> = <intensity>" with the
- * channel's kept intensity, or "BAD FRAME" when the check fails. */
+ * device path on its first line, then decodes each 6-byte frame (0xD1, or 0xB1 from the point
+ * light controller, 0x0A + channel, command, intensity, 0x00, XOR of the five) and prints
+ * "CH <channel> = <intensity>" with the channel's kept intensity, or "BAD FRAME" when the check fails. */
 #define _XOPEN_SOURCE 600
+#define _DEFAULT_SOURCE
 #include <fcntl.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -26,7 +27,7 @@ int main(void)
     for (;;) {
         ssize_t n = read(master, frame + have, 1);
         if (n <= 0) { usleep(10000); continue; }
-        if (have == 0 && frame[0] != 0xD1) continue;
+        if (have == 0 && frame[0] != 0xD1 && frame[0] != 0xB1) continue;
         if (++have < sizeof frame) continue;
         have = 0;
         unsigned char check = frame[0] ^ frame[1] ^ frame[2] ^ frame[3] ^ frame[4];
