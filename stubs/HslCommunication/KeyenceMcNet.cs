@@ -83,8 +83,7 @@ namespace HslCommunication.Profinet.Keyence
             try
             {
                 _stream.Write(request, 0, request.Length);
-                var header = ReadExactly(9);
-                var body = ReadExactly(BitConverter.ToUInt16(header, 7));
+                var body = McFrame.ReadBody(_stream);
                 var endCode = BitConverter.ToUInt16(body, 0);
                 if (endCode != 0) return new OperateResult<byte[]>("PLC end code 0x" + endCode.ToString("X4"));
                 var data = new byte[body.Length - 2];
@@ -95,19 +94,6 @@ namespace HslCommunication.Profinet.Keyence
             {
                 return new OperateResult<byte[]>(ex.Message);
             }
-        }
-
-        private byte[] ReadExactly(int count)
-        {
-            var buffer = new byte[count];
-            int read = 0;
-            while (read < count)
-            {
-                int n = _stream.Read(buffer, read, count - read);
-                if (n == 0) throw new IOException("Connection closed by the PLC");
-                read += n;
-            }
-            return buffer;
         }
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for HslCommunication: 3E binary frames of the MC protocol (D data registers, B bits).
 using System;
 using System.Collections.Generic;
+using System.IO;
 
 namespace HslCommunication.Core
 {
@@ -47,6 +48,18 @@ namespace HslCommunication.Core
             frame.AddRange(BitConverter.GetBytes((ushort)body.Count));
             frame.AddRange(body);
             return frame.ToArray();
+        }
+
+        /// <summary>
+        /// Reads one frame, request or response, and returns what follows its 9-byte header.
+        /// </summary>
+        public static byte[] ReadBody(Stream stream)
+        {
+            var header = new byte[9];
+            stream.ReadExactly(header);
+            var body = new byte[BitConverter.ToUInt16(header, 7)];
+            stream.ReadExactly(body);
+            return body;
         }
 
         /// <summary>

@@ -3,49 +3,23 @@
 using System;
 using System.IO;
 using HslCommunication.Core;
-using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using StandIns;
 using HslCommunication.Profinet.Keyence;
 
 namespace KeyencePlcServer
 {
-    public class PlcServer
+    public class PlcServer : StandInServer
     {
         public readonly ushort[] D = new ushort[65536];
         public readonly bool[] B = new bool[65536];
-        private readonly TcpListener _listener;
 
-        public PlcServer(int port)
+        public PlcServer(int port) : base(port)
         {
-            _listener = new TcpListener(IPAddress.Loopback, port);
         }
 
-        public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
-
-        public void Start()
-        {
-            _listener.Start();
-            new Thread(() =>
-            {
-                try
-                {
-                    while (true)
-                    {
-                        var client = _listener.AcceptTcpClient();
-                        new Thread(() => Serve(client)) { IsBackground = true }.Start();
-                    }
-                }
-                catch (SocketException) { }
-            }) { IsBackground = true }.Start();
-        }
-
-        public void Stop()
-        {
-            _listener.Stop();
-        }
-
-        private void Serve(TcpClient client)
+        protected override void Serve(TcpClient client)
         {
             using (client)
             using (var stream = client.GetStream())
@@ -54,8 +28,7 @@ namespace KeyencePlcServer
                 {
                     while (true)
                     {
-                        var header = ReadExactly(stream, 9);
-                        var body = ReadExactly(stream, BitConverter.ToUInt16(header, 7));
+                        var body = McFrame.ReadBody(stream);
                         byte[] reply;
                         lock (this) reply = Handle(body);
                         stream.Write(reply, 0, reply.Length);
@@ -149,19 +122,6 @@ namespace KeyencePlcServer
             BitConverter.GetBytes(endCode).CopyTo(reply, 9);
             data.CopyTo(reply, 11);
             return reply;
-        }
-
-        private static byte[] ReadExactly(Stream stream, int count)
-        {
-            var buffer = new byte[count];
-            int read = 0;
-            while (read < count)
-            {
-                int n = stream.Read(buffer, read, count - read);
-                if (n == 0) throw new IOException("closed");
-                read += n;
-            }
-            return buffer;
         }
     }
 

@@ -5,14 +5,14 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using StandIns;
 
 namespace RobotServer
 {
-    public class RobotServer
+    public class RobotServer : StandInServer
     {
         // Each setting command and the read command that gives its values back; true where the
         // first argument is the station or size the values are kept under.
@@ -33,38 +33,12 @@ namespace RobotServer
         public readonly Dictionary<int, string> Inputs = new Dictionary<int, string> { { 6, "1" }, { 9, "1" } };
         private bool _servoOn;
         private string _mapped;
-        private readonly TcpListener _listener;
 
-        public RobotServer(int port)
+        public RobotServer(int port) : base(port)
         {
-            _listener = new TcpListener(IPAddress.Loopback, port);
         }
 
-        public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
-
-        public void Start()
-        {
-            _listener.Start();
-            new Thread(() =>
-            {
-                try
-                {
-                    while (true)
-                    {
-                        var client = _listener.AcceptTcpClient();
-                        new Thread(() => Serve(client)) { IsBackground = true }.Start();
-                    }
-                }
-                catch (SocketException) { }
-            }) { IsBackground = true }.Start();
-        }
-
-        public void Stop()
-        {
-            _listener.Stop();
-        }
-
-        private void Serve(TcpClient client)
+        protected override void Serve(TcpClient client)
         {
             using (client)
             using (var reader = new StreamReader(client.GetStream(), Encoding.ASCII))
