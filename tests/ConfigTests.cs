@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using Brivono.Dalvarix.DataService.Entities;
 using Brivono.Dalvarix.Model;
 using Brivono.Dalvarix.Model.Config;
@@ -85,6 +86,15 @@ namespace Brivono.Dalvarix.Model.Tests
             Assert.Equal(11, points[1].BinVal);
             Assert.Empty(PointBinValue.GetPoints(file, 0, 1, 2, 5));
             Assert.Empty(PointBinValue.GetPoints(file + ".missing", 0, 1, 2, 0));
+        }
+
+        [Fact]
+        public void SinglePointComparer_MatchesOnGridPositionOnly()
+        {
+            var points = new[] { new SinglePoint { X = 1, Y = 2, NgType = "a" }, new SinglePoint { X = 1, Y = 2, NgType = "b" }, new SinglePoint { X = 2, Y = 1 } };
+            var distinct = points.Distinct(new SinglePointComparer()).ToList();
+            Assert.Equal(2, distinct.Count);
+            Assert.Equal("a", distinct[0].NgType);
         }
 
         [Fact]
