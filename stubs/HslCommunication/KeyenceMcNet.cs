@@ -1,6 +1,5 @@
 // Stand-in for HslCommunication's Keyence MC client: talks to the PLC over TCP in 3E binary frames.
 using System;
-using System.IO;
 using HslCommunication.Core;
 using System.Net.Sockets;
 

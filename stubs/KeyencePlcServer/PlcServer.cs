@@ -6,7 +6,6 @@ using HslCommunication.Core;
 using System.Net.Sockets;
 using System.Threading;
 using StandIns;
-using HslCommunication.Profinet.Keyence;
 
 namespace KeyencePlcServer
 {

@@ -41,9 +41,9 @@ namespace RobotServer
         protected override void Serve(TcpClient client)
         {
             using (client)
-            using (var reader = new StreamReader(client.GetStream(), Encoding.ASCII))
+            using (var stream = client.GetStream())
+            using (var reader = new StreamReader(stream, Encoding.ASCII))
             {
-                var stream = client.GetStream();
                 Send(stream, "ROBOT READY");
                 try
                 {
