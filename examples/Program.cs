@@ -47,7 +47,7 @@ namespace Brivono.Dalvarix.Example
             Console.WriteLine("PLC " + KeyenceHelper.Addr_Location_X + ": " + string.Join(",", location.Content));
             KeyenceHelper.CloseDevice();
 
-            // Mode 1 is 640x480.
+            // Mode 1 arms software triggering (any other mode stops the trigger); the frame size is the first mode the camera reports, 640x480 from the camera stand-in.
             var camera = new ICubeCameraOperations();
             var frameDone = new ManualResetEventSlim();
             camera.OnGetImageFinished += (sender, ok, data) =>

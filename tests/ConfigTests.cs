@@ -108,6 +108,25 @@ namespace Brivono.Dalvarix.Model.Tests
         }
 
         [Fact]
+        public void CreateSingleImageDirs_MakesTodaysFolderForTheType()
+        {
+            var saved = StaticConfigs.DalvarixTypeInfos;
+            try
+            {
+                var root = TempDir();
+                StaticConfigs.DalvarixTypeInfos = new DalvarixTypeConfigs { SingleImageDir = root };
+                var today = DateTime.Now;
+                var path = Parameters.CreateSingleImageDirs("TypeA");
+                Assert.Equal(Path.Combine(root, today.ToString("yyyy"), today.ToString("yyyyMM"), today.ToString("yyyyMMdd"), "TypeA"), path);
+                Assert.True(Directory.Exists(path));
+            }
+            finally
+            {
+                StaticConfigs.DalvarixTypeInfos = saved;
+            }
+        }
+
+        [Fact]
         public void Settings_SaveThenReadGivesTheSameValues()
         {
             var path = Path.Combine(TempDir(), "settings.xml");
