@@ -36,11 +36,14 @@ namespace Brivono.Dalvarix.Model
 
         public static bool LedInit(string Rootpath, string ProType)
         {
-            // StringToCoTaskMemAuto allocates unmanaged memory that is never released with
-            // FreeCoTaskMem here, so every call to these wrappers keeps its buffers allocated.
+            // StringToCoTaskMemAuto allocates unmanaged memory, released here with FreeCoTaskMem
+            // once the native call returns. The wrappers below keep their buffers allocated.
             IntPtr rootPath = Marshal.StringToCoTaskMemAuto(Rootpath);
             IntPtr proType = Marshal.StringToCoTaskMemAuto(ProType);
-            return LedInit(rootPath, proType) == OK ? true : false;
+            var result = LedInit(rootPath, proType) == OK ? true : false;
+            Marshal.FreeCoTaskMem(rootPath);
+            Marshal.FreeCoTaskMem(proType);
+            return result;
         }
 
         public static bool WriteConfigs(string Rootpath, string ProType, string Key, string Value)

@@ -241,9 +241,7 @@ namespace Brivono.Dalvarix.Model
         [XmlElement(ElementName = " CPosition")]
         public int CPosition {
             get { return _cPosition; }
-            // The notified name carries the same leading space, so a binding on "CPosition" gets
-            // no change notice from this setter.
-            set { _cPosition = value; NotifyPropertyChanged(" CPosition"); }
+            set { _cPosition = value; NotifyPropertyChanged("CPosition"); }
         }      
         [XmlElement(ElementName = "XY_ManualSpeed")]
         public int XY_ManualSpeed {
@@ -471,70 +469,68 @@ namespace Brivono.Dalvarix.Model
         /// </summary>
         public bool IsOpenBei {
             get { return _isOpenBei; }
-            // The notified names in this block end in trailing spaces and do not equal the
-            // property names, so name-matched bindings are not refreshed by these setters.
-            set { _isOpenBei = value; NotifyPropertyChanged("IsOpenBei  "); }
+            set { _isOpenBei = value; NotifyPropertyChanged("IsOpenBei"); }
         }
         public bool IsOpenWaiBei {
             get { return _isOpenWaiBei; }
-            set { _isOpenWaiBei = value; NotifyPropertyChanged("IsOpenWaiBei  "); }
+            set { _isOpenWaiBei = value; NotifyPropertyChanged("IsOpenWaiBei"); }
         }
         public bool IsOpenDian {
             get { return _isOpenDian; }
-            set { _isOpenDian = value; NotifyPropertyChanged("IsOpenDian  "); }
+            set { _isOpenDian = value; NotifyPropertyChanged("IsOpenDian"); }
         }
         public bool IsOpenHuan {
             get { return _isOpenHuan; }
-            set { _isOpenHuan = value; NotifyPropertyChanged("IsOpenHuan  "); }
+            set { _isOpenHuan = value; NotifyPropertyChanged("IsOpenHuan"); }
         }
         public bool IsOpenUV {
             get { return _isOpenUV; }
-            set { _isOpenUV = value; NotifyPropertyChanged("IsOpenUV  "); }
+            set { _isOpenUV = value; NotifyPropertyChanged("IsOpenUV"); }
         }
         public int LightChannelBei {
             get { return _lightChannelBei; }
             // Zero and negative channels are ignored and the old channel is kept, but the change
             // is still notified. A fresh instance holds channel 0 until a positive value is set.
-            set { if (value > 0) _lightChannelBei = value; NotifyPropertyChanged("LightChannelBei  "); }
+            set { if (value > 0) _lightChannelBei = value; NotifyPropertyChanged("LightChannelBei"); }
         }
         public int LightChannelWaiBei {
             get { return _lightChannelWaiBei; }
-            set { if (value > 0) _lightChannelWaiBei = value; NotifyPropertyChanged("LightChannelWaiBei  "); }
+            set { if (value > 0) _lightChannelWaiBei = value; NotifyPropertyChanged("LightChannelWaiBei"); }
         }
         public int LightChannelDian {
             get { return _lightChannelDian; }
-            set { if (value > 0) _lightChannelDian = value; NotifyPropertyChanged("LightChannelDian  "); }
+            set { if (value > 0) _lightChannelDian = value; NotifyPropertyChanged("LightChannelDian"); }
         }
         public int LightChannelHuan {
             get { return _lightChannelHuan; }
-            set { if (value > 0) _lightChannelHuan = value; NotifyPropertyChanged("LightChannelHuan  "); }
+            set { if (value > 0) _lightChannelHuan = value; NotifyPropertyChanged("LightChannelHuan"); }
         }
         public int LightChannelUV {
             get { return _lightChannelUV; }
-            set { if (value > 0) _lightChannelUV = value; NotifyPropertyChanged("LightChannelUV  "); }
+            set { if (value > 0) _lightChannelUV = value; NotifyPropertyChanged("LightChannelUV"); }
         }
         /// <summary>
         /// Grades have no range check; any int is stored.
         /// </summary>
         public int LightGradeBei {
             get { return _lightGradeBei; }
-            set { _lightGradeBei = value; NotifyPropertyChanged("LightGradeBei  "); }
+            set { _lightGradeBei = value; NotifyPropertyChanged("LightGradeBei"); }
         }
         public int LightGradeWaiBei {
             get { return _lightGradeWaiBei; }
-            set { _lightGradeWaiBei = value; NotifyPropertyChanged("LightGradeWaiBei  "); }
+            set { _lightGradeWaiBei = value; NotifyPropertyChanged("LightGradeWaiBei"); }
         }
         public int LightGradeDian {
             get { return _lightGradeDian; }
-            set { _lightGradeDian = value; NotifyPropertyChanged("LightGradeDian  "); }
+            set { _lightGradeDian = value; NotifyPropertyChanged("LightGradeDian"); }
         }
         public int LightGradeHuan {
             get { return _lightGradeHuan; }
-            set { _lightGradeHuan = value; NotifyPropertyChanged("LightGradeHuan  "); }
+            set { _lightGradeHuan = value; NotifyPropertyChanged("LightGradeHuan"); }
         }
         public int LightGradeUV {
             get { return _lightGradeUV; }
-            set { _lightGradeUV = value; NotifyPropertyChanged("LightGradeUV  "); }
+            set { _lightGradeUV = value; NotifyPropertyChanged("LightGradeUV"); }
         }
 
         [XmlElement(ElementName = "Zhou5Initial")]

@@ -26,8 +26,8 @@ namespace Brivono.Dalvarix.Model
         }
 
         /// <summary>
-        /// Only shift B between midnight and 07:00:00 returns today. Every other case returns
-        /// yesterday, including shift A and any input other than "B".
+        /// Gives the day the shift began: only shift B between midnight and 07:00:00 returns
+        /// yesterday. Every other case returns today, including shift A and any input other than "B".
         /// </summary>
         public static string GetCurrentShiftDate(string shift)
         {
@@ -36,11 +36,11 @@ namespace Brivono.Dalvarix.Model
             // The iNow >= 0 test is always true, because HHmmss is never negative.
             if (iNow >= 0 && iNow < startTime && shift == ShiftType.B.ToString()) //处理凌晨时间班次问题
             {
-                return now.ToShortDate();
+                return now.AddDays(-1).ToShortDate();
             }
             else
             {
-                return now.AddDays(-1).ToShortDate();
+                return now.ToShortDate();
             }
         }
     }

@@ -102,8 +102,9 @@ namespace Brivono.Dalvarix.Model.Tests
         {
             var hour = DateTime.Now.Hour;
             Assert.Equal(hour >= 7 && hour < 19 ? "A" : "B", ShiftManager.GetCurrentShift());
-            Assert.Equal(DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd"), ShiftManager.GetCurrentShiftDate("A"));
-            var expectedB = hour < 7 ? DateTime.Now : DateTime.Now.AddDays(-1);
+            // A shift is dated by the day it began: only shift B after midnight belongs to yesterday.
+            Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), ShiftManager.GetCurrentShiftDate("A"));
+            var expectedB = hour < 7 ? DateTime.Now.AddDays(-1) : DateTime.Now;
             Assert.Equal(expectedB.ToString("yyyy-MM-dd"), ShiftManager.GetCurrentShiftDate("B"));
         }
 
@@ -134,6 +135,12 @@ namespace Brivono.Dalvarix.Model.Tests
             var read = BinXmlOP.ReadSettings<SettingDatas>(path);
             Assert.Equal(1500, read.LocationX);
             Assert.True(read.IsUseSamllCamera);
+
+            var marks = new MarkPoints();
+            string changed = null;
+            marks.PropertyChanged += (s, e) => changed = e.PropertyName;
+            marks.Points = new System.Collections.ObjectModel.ObservableCollection<MarkPoint>();
+            Assert.Equal("Points", changed);
         }
     }
 }

@@ -50,9 +50,12 @@ namespace Brivono.Dalvarix.Model.Tests
 
             byte[] frame = null;
             var got = new ManualResetEventSlim();
-            camera.OnGetImageFinished += (s, ok, data) => { if (ok) frame = data; got.Set(); };
             Assert.True(camera.OpenAndInitCamrea(1));
             Assert.True(camera.Start());
+            // A frame that arrives while nobody listens is dropped without ending the process.
+            Assert.True(camera.GetImage());
+            Thread.Sleep(500);
+            camera.OnGetImageFinished += (s, ok, data) => { if (ok) frame = data; got.Set(); };
             Assert.True(camera.GetImage());
             Assert.True(got.Wait(5000));
             Assert.Equal(640 * 480 * 3, frame.Length);
@@ -120,6 +123,10 @@ namespace Brivono.Dalvarix.Model.Tests
             {
                 var port = stub.StandardOutput.ReadLine();
                 Assert.True(LightController.OpenSerialPort(port));
+                // Opening again first closes the port that is still open.
+                var first = LightController.serialPort;
+                Assert.True(LightController.OpenSerialPort(port));
+                Assert.False(first.IsOpen);
                 LightController.SetCHIntensity(2, 100);
                 Assert.Equal("CH 2 = 100", stub.StandardOutput.ReadLine());
                 LightController.SetSoftCHIntensity(3, 1);

@@ -43,6 +43,14 @@ namespace Brivono.Dalvarix.Model.Tests
                 Assert.Equal(3, DWord(plc, int.Parse(KeyenceHelper.Addr_Zhou5FindCodeCount.Substring(1))));
                 Assert.True(plc.B[0x411]);
 
+                // Clearing a box flag leaves the neighbouring bits as they are.
+                plc.B[0x520] = plc.B[0x521] = true;
+                KeyenceHelper.SetBox1Zero();
+                Assert.False(plc.B[0x520]);
+                Assert.True(plc.B[0x521]);
+                KeyenceHelper.InfoNum = 5;
+                Assert.Equal(5, KeyenceHelper.InfoNum);
+
                 plc.D[100] = 321;
                 plc.B[0x500] = true;
                 KeyenceHelper.StartCheck();
@@ -107,7 +115,8 @@ namespace Brivono.Dalvarix.Model.Tests
                 Assert.Equal(-20, ReadRegister(AnChuanHelper.Addr_Location_Y));
                 Assert.Equal(1, ReadRegister(AnChuanHelper.Addr_IsUseSmallCamera));
 
-                AnChuanHelper.SetInt(AnChuanHelper.Addr_Xpos, 654);
+                Assert.False(AnChuanHelper.SetInt("MX00001", 1));
+                Assert.True(AnChuanHelper.SetInt(AnChuanHelper.Addr_Xpos, 654));
                 AnChuanHelper.SetBoolean(AnChuanHelper.Addr_ArriveRobot, true);
                 AnChuanHelper.SetBoolean(AnChuanHelper.Addr_Box1, true);
                 AnChuanHelper.StartCheck();
@@ -116,13 +125,20 @@ namespace Brivono.Dalvarix.Model.Tests
 
                 AnChuanHelper.SetBox1Zero();
                 Assert.Equal(0, ReadRegister(AnChuanHelper.Addr_Box1));
+
+                // Ticks that fail after opening the controller still close it; CloseDevice then
+                // stops polling and no controller is left open.
+                StaticConfigs.settings = null;
+                Thread.Sleep(300);
+                Assert.True(AnChuanHelper.CloseDevice());
+                Assert.Null(AnChuanHelper.dt);
+                Thread.Sleep(200);
                 uint handle = 0;
-                Assert.NotEqual(APIDefine.MMC_OK, CMotionAPI.ymcGetRegisterDataHandle("MX00001", ref handle));
+                Assert.NotEqual(APIDefine.MMC_OK, CMotionAPI.ymcGetRegisterDataHandle(AnChuanHelper.Addr_Box1, ref handle));
             }
             finally
             {
                 AnChuanHelper.OnProcessReadyChangedChanged -= handler;
-                // Each write closes the handle the helper keeps, so CloseDevice cannot stop polling.
                 AnChuanHelper.dt?.Stop();
             }
         }

@@ -690,13 +690,12 @@ namespace Brivono.Dalvarix.Model.CameraLight
             {
                 byte[] data = new byte[lBufferSize];
                 Marshal.Copy(pBuf, data, 0, lBufferSize);
-                // Throws when nobody subscribed; the catch then calls the same null event and that
-                // exception escapes into native code.
-                OnGetImageFinished(this, true, data);
+                // With nobody subscribed the frame is dropped, so no exception reaches native code.
+                OnGetImageFinished?.Invoke(this, true, data);
             }
             catch (Exception)
             {
-                OnGetImageFinished(this, false, null);
+                OnGetImageFinished?.Invoke(this, false, null);
             }
             // Always reports success to the library regardless of what the handler did.
             return ICube.IC_SUCCESS;

@@ -9,13 +9,14 @@ namespace Brivono.Dalvarix.Model.CameraLight
     public static class LightController
     {
         /// <summary>
-        /// Shared by every caller. It is replaced on each open and set to null after a successful
-        /// close, so later sends quietly do nothing.
+        /// Shared by every caller. It is closed and replaced on each open and set to null after a
+        /// successful close, so later sends quietly do nothing.
         /// </summary>
         public static SerialPort serialPort;
 
         public static bool OpenSerialPort(string PortNum)
         {
+            serialPort?.Close();
             serialPort = new SerialPort();
             return InitCOM(PortNum);
         }

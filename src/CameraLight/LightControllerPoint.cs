@@ -16,6 +16,7 @@ namespace Brivono.Dalvarix.Model.CameraLight
 
         public static bool OpenSerialPort(string PortNum)
         {
+            serialPort?.Close();
             serialPort = new SerialPort();
             return InitCOM(PortNum);
         }

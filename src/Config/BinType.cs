@@ -235,7 +235,7 @@ namespace Brivono.Dalvarix.Model.Config
             set
             {
                 _points = value;
-                NotifyPropertyChanged("MinCount");
+                NotifyPropertyChanged("Points");
             }
         }
     }

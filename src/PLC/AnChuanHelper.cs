@@ -14,10 +14,15 @@ namespace Brivono.Dalvarix.Model.PLC
         /// </summary>
         public static bool IsConnect = false;
         /// <summary>
-        /// Shared by every connect and disconnect call. Each ConnectCard overwrites it, so the
-        /// helpers do not keep one handle each.
+        /// Shared by every connect and disconnect call. Each ConnectCard closes it and puts the new
+        /// handle here, so the helpers do not keep one handle each.
         /// </summary>
         private static uint g_hController = 0;
+        /// <summary>
+        /// Held from ConnectCard to DisConnect, so the poll timer and callers never use the handle
+        /// at the same time.
+        /// </summary>
+        private static readonly object g_lock = new object();
         public static string sLedTypeName = "";
         public static ushort[] bitOne = { 1 };
         public static ushort[] bitZero = new ushort[1];
@@ -152,9 +157,6 @@ namespace Brivono.Dalvarix.Model.PLC
             "ML02020"
         };
 
-        /// <summary>
-        /// Starts at 10, the same constant the InfoNum setter compares against.
-        /// </summary>
         private static int _infoNum = 10;
         public static bool IfBox1Clear = false;
         public static bool IfBox2Clear = false;
@@ -264,15 +266,14 @@ namespace Brivono.Dalvarix.Model.PLC
             }
         }
         /// <summary>
-        /// The setter ignores the value it is given and compares against the constant 10. After the
-        /// first change it never raises again.
+        /// Starts at 10. A new value raises OnWrongNumChanged, which WrongNum raises too.
         /// </summary>
         public static int InfoNum
         {
             get { return _infoNum; }
             set
             {
-                int val = 10;
+                int val = value;
                 if (val != _infoNum)
                 {
                     _infoNum = val;
@@ -371,20 +372,23 @@ namespace Brivono.Dalvarix.Model.PLC
         /// </summary>
         public static bool CloseDevice()
         {
-            if (g_hController != 0)
+            lock (g_lock)
             {
-                var oRet = CMotionAPI.ymcCloseController(g_hController);
-                if (oRet != APIDefine.MMC_OK)
+                if (g_hController != 0)
                 {
-                    return false;
+                    var oRet = CMotionAPI.ymcCloseController(g_hController);
+                    if (oRet != APIDefine.MMC_OK)
+                    {
+                        return false;
+                    }
                 }
+                if (dt != null)
+                {
+                    dt.Stop();
+                    dt = null;
+                }
+                return true;
             }
-            if (dt != null)
-            {
-                dt.Stop();
-                dt = null;
-            }
-            return true;
         }
 
 
@@ -393,11 +397,12 @@ namespace Brivono.Dalvarix.Model.PLC
 
         /// <summary>
         /// Per-operation connect used by every read and write helper, with a 10000 ms device
-        /// timeout. It leaves the timer and IsConnect alone and overwrites g_hController with the
-        /// new handle.
+        /// timeout. It leaves the timer and IsConnect alone, closes the current handle, including
+        /// the one ConnectDevice opened, and puts the new handle in g_hController.
         /// </summary>
         public static bool ConnectCard()
         {
+            DisConnect();
             CMotionAPI.COM_DEVICE com = new CMotionAPI.COM_DEVICE();
             com.ComDeviceType = 4;
             com.PortNumber = 1;
@@ -424,8 +429,8 @@ namespace Brivono.Dalvarix.Model.PLC
         }
 
         /// <summary>
-        /// Closes whatever handle is current. A zero handle counts as nothing to close and returns
-        /// true.
+        /// Closes whatever handle is current and sets it to zero. A zero handle counts as nothing to
+        /// close and returns true.
         /// </summary>
         public static bool DisConnect()
         {
@@ -436,6 +441,7 @@ namespace Brivono.Dalvarix.Model.PLC
                 {
                     return false;
                 }
+                g_hController = 0;
             }
             return true;
         }
@@ -443,53 +449,74 @@ namespace Brivono.Dalvarix.Model.PLC
 
         /// <summary>
         /// Writes one 16-bit word, 1 or 0, to a bit register. Each call opens the controller first
-        /// and closes it only after a successful write. A failed handle lookup or write is dropped
-        /// with no result for the caller.
+        /// and closes it again. Returns false when the open, the handle lookup or the write fails.
         /// </summary>
-        public static void SetBoolean(string address, bool flag)
+        public static bool SetBoolean(string address, bool flag)
         {
-            ConnectCard();
-            // The two shared one-element arrays hold 1 and 0. bitZero holds 0 because new ushort
-            // arrays are zero-filled.
-            var bit = flag ? bitOne : bitZero;
-            uint ret = 0, hRegister = 0;
-            ret = CMotionAPI.ymcGetRegisterDataHandle(address, ref hRegister);
-            if (ret != APIDefine.MMC_OK)
+            lock (g_lock)
             {
-            }
-            else
-            {
-                ret = CMotionAPI.ymcSetRegisterData(hRegister, 1, bit);
+                if (!ConnectCard())
+                {
+                    DisConnect();
+                    return false;
+                }
+                // The two shared one-element arrays hold 1 and 0. bitZero holds 0 because new ushort
+                // arrays are zero-filled.
+                var bit = flag ? bitOne : bitZero;
+                uint ret = 0, hRegister = 0;
+                ret = CMotionAPI.ymcGetRegisterDataHandle(address, ref hRegister);
                 if (ret != APIDefine.MMC_OK)
                 {
-                    return;
+                    DisConnect();
+                    return false;
                 }
-                DisConnect();
+                else
+                {
+                    ret = CMotionAPI.ymcSetRegisterData(hRegister, 1, bit);
+                    if (ret != APIDefine.MMC_OK)
+                    {
+                        DisConnect();
+                        return false;
+                    }
+                    DisConnect();
+                    return true;
+                }
             }
         }
 
         /// <summary>
         /// Writes one 32-bit value to an ML register, following the same open, write and close
-        /// pattern as SetBoolean, and it also reports no failure.
+        /// pattern and result as SetBoolean.
         /// </summary>
-        public static void SetInt(string address, int value)
+        public static bool SetInt(string address, int value)
         {
-            ConnectCard();
-            uint hRegister = 0;
-            uint lNumberOfData = 1;
-            int[] pData = { value };
-            var retcode = CMotionAPI.ymcGetRegisterDataHandle(address, ref hRegister);
-            if (retcode != APIDefine.MMC_OK)
+            lock (g_lock)
             {
-            }
-            else
-            {
-                retcode = CMotionAPI.ymcSetRegisterData(hRegister, lNumberOfData, pData);
+                if (!ConnectCard())
+                {
+                    DisConnect();
+                    return false;
+                }
+                uint hRegister = 0;
+                uint lNumberOfData = 1;
+                int[] pData = { value };
+                var retcode = CMotionAPI.ymcGetRegisterDataHandle(address, ref hRegister);
                 if (retcode != APIDefine.MMC_OK)
                 {
-                    return;
+                    DisConnect();
+                    return false;
                 }
-                DisConnect();
+                else
+                {
+                    retcode = CMotionAPI.ymcSetRegisterData(hRegister, lNumberOfData, pData);
+                    if (retcode != APIDefine.MMC_OK)
+                    {
+                        DisConnect();
+                        return false;
+                    }
+                    DisConnect();
+                    return true;
+                }
             }
         }
 
@@ -501,59 +528,66 @@ namespace Brivono.Dalvarix.Model.PLC
         /// </summary>
         private static void Dt_Elapsed(object sender, ElapsedEventArgs e)
         {
-            try
+            lock (g_lock)
             {
-                ConnectCard();
-                ushort iNumberOfDatas = (ushort)IntAddrList.Count;
-                uint hRegister = 0, lNumberOfData = 0;
-                // Only the first register name gets a handle. The read then continues for Count
-                // consecutive 32-bit values from that point.
-                string cRegisterName = IntAddrList[0];
-                var retcode = CMotionAPI.ymcGetRegisterDataHandle(cRegisterName, ref hRegister);
-                if (retcode != APIDefine.MMC_OK)
+                try
                 {
-                    return;
+                    ConnectCard();
+                    ushort iNumberOfDatas = (ushort)IntAddrList.Count;
+                    uint hRegister = 0, lNumberOfData = 0;
+                    // Only the first register name gets a handle. The read then continues for Count
+                    // consecutive 32-bit values from that point.
+                    string cRegisterName = IntAddrList[0];
+                    var retcode = CMotionAPI.ymcGetRegisterDataHandle(cRegisterName, ref hRegister);
+                    if (retcode != APIDefine.MMC_OK)
+                    {
+                        return;
+                    }
+                    int[] pData = new int[iNumberOfDatas];
+                    retcode = CMotionAPI.ymcGetRegisterData(hRegister, iNumberOfDatas, pData, ref lNumberOfData);
+                    if (retcode != APIDefine.MMC_OK)
+                    {
+                        return;
+                    }
+                    // IndexOf returns the buffer position of each address. An address that is not in
+                    // IntAddrList gives -1, which throws here; the catch below logs it and skips the
+                    // rest of this tick.
+                    WrongNum = pData[IntAddrList.IndexOf(Addr_WrongNum)];
+                    StaticConfigs.settings.XPos = pData[IntAddrList.IndexOf(Addr_Xpos)];
+                    StaticConfigs.settings.YPos = pData[IntAddrList.IndexOf(Addr_Ypos)];
+                    StaticConfigs.settings.ZPos = pData[IntAddrList.IndexOf(Addr_Zpos)];
+                    StaticConfigs.settings.CPos = pData[IntAddrList.IndexOf(Addr_Cpos)];
+                    // Each bit flag costs its own handle lookup and read. A failed read yields false,
+                    // so a comms error looks the same as a cleared flag. That false can raise a change
+                    // event on the property setters below.
+                    StaticConfigs.settings.ZhenkongStatu = GetRegisterBoolData(Addr_ZhenKongStatus);
+                    StaticConfigs.settings.Box1Statu = GetRegisterBoolData(Addr_ABStatus);
+                    StaticConfigs.settings.Box2Statu = GetRegisterBoolData(Addr_ACStatus);
+                    StaticConfigs.settings.Box3Statu = GetRegisterBoolData(Addr_ADStatus);
+                    StaticConfigs.settings.Box4Statu = GetRegisterBoolData(Addr_AEStatus);
+                    AutoRuning = GetRegisterBoolData(Addr_Autoruning);
+                    IsReturnZero = GetRegisterBoolData(Addr_ReturnZoreComplete);
+                    ProcessReady = GetRegisterBoolData(Addr_ArriveRobot);
+                    StartSamllImg = GetRegisterBoolData(Addr_ArriveSamllCamrea);
+                    IsAllImgover = GetRegisterBoolData(Addr_AllImageComplete);
+                    EmergencyStop = GetRegisterBoolData(Addr_EmergencyStop);
+                    // These plain fields raise no event. Callers have to poll them, and SetBox1Zero to
+                    // SetBox3Zero reset them.
+                    IfBox1Clear = GetRegisterBoolData(Addr_Box1);
+                    IfBox2Clear = GetRegisterBoolData(Addr_Box2);
+                    IfBox3Clear = GetRegisterBoolData(Addr_Box3);
                 }
-                int[] pData = new int[iNumberOfDatas];
-                retcode = CMotionAPI.ymcGetRegisterData(hRegister, iNumberOfDatas, pData, ref lNumberOfData);
-                if (retcode != APIDefine.MMC_OK)
+                catch (System.Exception ex)
                 {
-                    return;
+                    // Failures in the poll are only logged. The timer keeps firing and the next tick
+                    // tries again from a fresh connect.
+                    Logger.LogError("Dt_Elapsed出错", ex);
                 }
-                // IndexOf returns the buffer position of each address. An address that is not in
-                // IntAddrList gives -1, which throws here; the catch below logs it and skips the
-                // rest of this tick.
-                WrongNum = pData[IntAddrList.IndexOf(Addr_WrongNum)];
-                StaticConfigs.settings.XPos = pData[IntAddrList.IndexOf(Addr_Xpos)];
-                StaticConfigs.settings.YPos = pData[IntAddrList.IndexOf(Addr_Ypos)];
-                StaticConfigs.settings.ZPos = pData[IntAddrList.IndexOf(Addr_Zpos)];
-                StaticConfigs.settings.CPos = pData[IntAddrList.IndexOf(Addr_Cpos)];
-                // Each bit flag costs its own handle lookup and read. A failed read yields false,
-                // so a comms error looks the same as a cleared flag. That false can raise a change
-                // event on the property setters below.
-                StaticConfigs.settings.ZhenkongStatu = GetRegisterBoolData(Addr_ZhenKongStatus);
-                StaticConfigs.settings.Box1Statu = GetRegisterBoolData(Addr_ABStatus);
-                StaticConfigs.settings.Box2Statu = GetRegisterBoolData(Addr_ACStatus);
-                StaticConfigs.settings.Box3Statu = GetRegisterBoolData(Addr_ADStatus);
-                StaticConfigs.settings.Box4Statu = GetRegisterBoolData(Addr_AEStatus);
-                AutoRuning = GetRegisterBoolData(Addr_Autoruning);
-                IsReturnZero = GetRegisterBoolData(Addr_ReturnZoreComplete);
-                ProcessReady = GetRegisterBoolData(Addr_ArriveRobot);
-                StartSamllImg = GetRegisterBoolData(Addr_ArriveSamllCamrea);
-                IsAllImgover = GetRegisterBoolData(Addr_AllImageComplete);
-                EmergencyStop = GetRegisterBoolData(Addr_EmergencyStop);
-                // These plain fields raise no event. Callers have to poll them, and SetBox1Zero to
-                // SetBox3Zero reset them.
-                IfBox1Clear = GetRegisterBoolData(Addr_Box1);
-                IfBox2Clear = GetRegisterBoolData(Addr_Box2);
-                IfBox3Clear = GetRegisterBoolData(Addr_Box3);
-                DisConnect();
-            }
-            catch (System.Exception ex)
-            {
-                // Failures in the poll are only logged. The timer keeps firing and the next tick
-                // tries again from a fresh connect.
-                Logger.LogError("Dt_Elapsed出错", ex);
+                finally
+                {
+                    // Every path, a failed step included, closes the controller ConnectCard opened.
+                    DisConnect();
+                }
             }
         }
 

@@ -357,7 +357,7 @@ namespace Brivono.Dalvarix.Model.PLC
             }
             set
             {
-                var temp = value = 10;
+                var temp = value;
               
                 if (temp != _infoNum)
                 {
@@ -581,32 +581,36 @@ namespace Brivono.Dalvarix.Model.PLC
         /// </summary>
         public static void SetInt(string address, int num)
         {
-            if (kyMcFinsNet != null)
+            // The local copy keeps the instance that was locked even if CloseDevice clears the field.
+            var net = kyMcFinsNet;
+            if (net != null)
             {
                 // Serializes this write with the block reads in Dt_Elapsed and with other callers.
-                lock (kyMcFinsNet)
+                lock (net)
                 {
-                    kyMcFinsNet.Write(address, num);
+                    net.Write(address, num);
                 }
             }
         }
         public static void SetDouble(string address, double num)
         {
-            if (kyMcFinsNet != null)
+            var net = kyMcFinsNet;
+            if (net != null)
             {
-                lock (kyMcFinsNet)
+                lock (net)
                 {
-                    kyMcFinsNet.Write(address, num);
+                    net.Write(address, num);
                 }
             }
         }
         public static void SetBoolean(string address, bool flag)
         {
-            if (kyMcFinsNet != null)
+            var net = kyMcFinsNet;
+            if (net != null)
             {
-                lock (kyMcFinsNet)
+                lock (net)
                 {
-                    kyMcFinsNet.Write(address, flag);
+                    net.Write(address, flag);
                 }
             }
         }
@@ -711,12 +715,13 @@ namespace Brivono.Dalvarix.Model.PLC
             }
         }
         /// <summary>
-        /// Creates a new client at Parameters.PlcIp and PlcPort on each call. The previous instance is
-        /// replaced without closing it. On success it builds the timer but does not start it, so
+        /// Creates a new client at Parameters.PlcIp and PlcPort on each call, after closing the previous
+        /// one and stopping its timer. On success it builds the timer but does not start it, so
         /// StartCheck must follow.
         /// </summary>
         public static bool ConnectDevice()
         {
+            CloseDevice();
             kyMcFinsNet = new KeyenceMcNet(Parameters.PlcIp, Parameters.PlcPort);
             try
             {
@@ -758,11 +763,12 @@ namespace Brivono.Dalvarix.Model.PLC
         /// </summary>
         public static bool CloseDevice()
         {
-            if (kyMcFinsNet == null)
+            var net = kyMcFinsNet;
+            if (net == null)
             {
                 return false;
             }
-            lock (kyMcFinsNet)
+            lock (net)
             {
                 if (kyMcFinsNet != null)
                 {
@@ -925,22 +931,22 @@ namespace Brivono.Dalvarix.Model.PLC
         /// </summary>
         public static void SetBox1Zero()
         {
-            KeyenceHelper.SetInt(KeyenceHelper.Addr_Box1, 0);
+            KeyenceHelper.SetBoolean(KeyenceHelper.Addr_Box1, false);
             IfBox1Clear = false;
         }
         public static void SetBox2Zero()
         {
-            KeyenceHelper.SetInt(KeyenceHelper.Addr_Box2, 0);
+            KeyenceHelper.SetBoolean(KeyenceHelper.Addr_Box2, false);
             IfBox2Clear = false;
         }
         public static void SetBox3Zero()
         {
-            KeyenceHelper.SetInt(KeyenceHelper.Addr_Box3, 0);
+            KeyenceHelper.SetBoolean(KeyenceHelper.Addr_Box3, false);
             IfBox3Clear = false;
         }
         public static void SetBox4Zero()
         {
-            KeyenceHelper.SetInt(KeyenceHelper.Addr_Box4, 0);
+            KeyenceHelper.SetBoolean(KeyenceHelper.Addr_Box4, false);
             IfBox4Clear = false;
         }
 

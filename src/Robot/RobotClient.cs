@@ -15,11 +15,12 @@ namespace Brivono.Dalvarix.Model.Robot
         static Socket _clientSocket;
         public static bool IsConnect = false;
         /// <summary>
-        /// Returns false on any failure, including an unparsable address, and leaves IsConnect
-        /// false.
+        /// Closes any earlier socket first. Returns false on any failure, including an unparsable
+        /// address, and leaves IsConnect false.
         /// </summary>
         public static bool Connect(string _server, int _port)
         {
+            Close();
             try
             {
                 IPEndPoint edPoint = new IPEndPoint(IPAddress.Parse(_server), _port);
@@ -58,7 +59,7 @@ namespace Brivono.Dalvarix.Model.Robot
         static string offline = "Robot Socket Off Line!";
         /// <summary>
         /// Sends one command terminated by CRLF and returns the reply with CRLF removed, or "" when
-        /// not connected, given an empty message, or when the peer closed.
+        /// not connected, given an empty message, or when the peer closed, which also closes the socket.
         /// </summary>
         public static string Send(string msg)
         {
@@ -87,7 +88,7 @@ namespace Brivono.Dalvarix.Model.Robot
                 var recBytes = new byte[1024];
                 //将接受到的数据存入到输入  arr中
                 int recLen = _clientSocket.Receive(recBytes);
-                if (recLen == 0) return "";
+                if (recLen == 0) { Close(); return ""; }
                 byte[] rec_byte = new byte[recLen];
                 for (int i = 0; i < recLen; i++)
                 {
