@@ -455,31 +455,31 @@ namespace Brivono.Dalvarix.Model.PLC
         {
             lock (g_lock)
             {
-                if (!ConnectCard())
+                try
                 {
-                    DisConnect();
-                    return false;
-                }
-                // The two shared one-element arrays hold 1 and 0. bitZero holds 0 because new ushort
-                // arrays are zero-filled.
-                var bit = flag ? bitOne : bitZero;
-                uint ret = 0, hRegister = 0;
-                ret = CMotionAPI.ymcGetRegisterDataHandle(address, ref hRegister);
-                if (ret != APIDefine.MMC_OK)
-                {
-                    DisConnect();
-                    return false;
-                }
-                else
-                {
-                    ret = CMotionAPI.ymcSetRegisterData(hRegister, 1, bit);
-                    if (ret != APIDefine.MMC_OK)
+                    if (!ConnectCard())
                     {
-                        DisConnect();
                         return false;
                     }
+                    // The two shared one-element arrays hold 1 and 0. bitZero holds 0 because new ushort
+                    // arrays are zero-filled.
+                    var bit = flag ? bitOne : bitZero;
+                    uint ret = 0, hRegister = 0;
+                    ret = CMotionAPI.ymcGetRegisterDataHandle(address, ref hRegister);
+                    if (ret != APIDefine.MMC_OK)
+                    {
+                        return false;
+                    }
+                    else
+                    {
+                        ret = CMotionAPI.ymcSetRegisterData(hRegister, 1, bit);
+                        return ret == APIDefine.MMC_OK;
+                    }
+                }
+                finally
+                {
+                    // Every path, a failed open included, closes the controller.
                     DisConnect();
-                    return true;
                 }
             }
         }
@@ -492,30 +492,30 @@ namespace Brivono.Dalvarix.Model.PLC
         {
             lock (g_lock)
             {
-                if (!ConnectCard())
+                try
                 {
-                    DisConnect();
-                    return false;
-                }
-                uint hRegister = 0;
-                uint lNumberOfData = 1;
-                int[] pData = { value };
-                var retcode = CMotionAPI.ymcGetRegisterDataHandle(address, ref hRegister);
-                if (retcode != APIDefine.MMC_OK)
-                {
-                    DisConnect();
-                    return false;
-                }
-                else
-                {
-                    retcode = CMotionAPI.ymcSetRegisterData(hRegister, lNumberOfData, pData);
-                    if (retcode != APIDefine.MMC_OK)
+                    if (!ConnectCard())
                     {
-                        DisConnect();
                         return false;
                     }
+                    uint hRegister = 0;
+                    uint lNumberOfData = 1;
+                    int[] pData = { value };
+                    var retcode = CMotionAPI.ymcGetRegisterDataHandle(address, ref hRegister);
+                    if (retcode != APIDefine.MMC_OK)
+                    {
+                        return false;
+                    }
+                    else
+                    {
+                        retcode = CMotionAPI.ymcSetRegisterData(hRegister, lNumberOfData, pData);
+                        return retcode == APIDefine.MMC_OK;
+                    }
+                }
+                finally
+                {
+                    // Every path, a failed open included, closes the controller.
                     DisConnect();
-                    return true;
                 }
             }
         }
