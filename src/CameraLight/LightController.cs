@@ -104,12 +104,11 @@ namespace Brivono.Dalvarix.Model.CameraLight
                     return;
                 if (!serialPort.IsOpen)
                     return;
-                // The round trip through hex text gives the byte 0x0A + ch, so ch = 1 gives 0x0B.
-                string address = Convert.ToString(0x0A + ch, 16);
+                byte address = (byte)(0x0A + ch);
                 // Frame is header 0xD1, address, command 0x01, intensity, 0x00, then the XOR of
                 // those five bytes. ch=1 and Intensity=0 give D1 0B 01 00 00 DB. Only the low 8
                 // bits of Intensity are sent.
-                byte[] sendData = new byte[] { (byte)Convert.ToInt32("D1", 16), (byte)Convert.ToInt32(address, 16), (byte)Convert.ToInt32("01", 16), (byte)Intensity, (byte)Convert.ToInt32("00", 16), ((byte)(((byte)Convert.ToInt32("D1", 16)) ^ ((byte)Convert.ToInt32(address, 16)) ^ ((byte)Convert.ToInt32("01", 16)) ^ ((byte)Intensity) ^ ((byte)Convert.ToInt32("00", 16)))) };
+                byte[] sendData = new byte[] { 0xD1, address, 0x01, (byte)Intensity, 0x00, (byte)(0xD1 ^ address ^ 0x01 ^ (byte)Intensity ^ 0x00) };
                 serialPort.Write(sendData, 0, sendData.Length);
             }
             catch
@@ -128,9 +127,9 @@ namespace Brivono.Dalvarix.Model.CameraLight
                     return;
                 if (!serialPort.IsOpen)
                     return;
-                string address = Convert.ToString(0x0A + ch, 16);
+                byte address = (byte)(0x0A + ch);
                 // Same frame with command byte 0x00. ch=1 and Intensity=1 give D1 0B 00 01 00 DB.
-                byte[] sendData = new byte[] { (byte)Convert.ToInt32("D1", 16), (byte)Convert.ToInt32(address, 16), (byte)Convert.ToInt32("00", 16), (byte)Intensity, (byte)Convert.ToInt32("00", 16), ((byte)(((byte)Convert.ToInt32("D1", 16)) ^ ((byte)Convert.ToInt32(address, 16)) ^ ((byte)Convert.ToInt32("00", 16)) ^ ((byte)Intensity) ^ ((byte)Convert.ToInt32("00", 16)))) };
+                byte[] sendData = new byte[] { 0xD1, address, 0x00, (byte)Intensity, 0x00, (byte)(0xD1 ^ address ^ 0x00 ^ (byte)Intensity ^ 0x00) };
                 serialPort.Write(sendData, 0, sendData.Length);
             }
             catch { }

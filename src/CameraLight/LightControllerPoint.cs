@@ -100,10 +100,10 @@ namespace Brivono.Dalvarix.Model.CameraLight
                     return;
                 if (!serialPort.IsOpen)
                     return;
-                string address = Convert.ToString(0x0A + ch, 16);
+                byte address = (byte)(0x0A + ch);
                 // Same layout as LightController but with header 0xB1. ch=1 and Intensity=0 give
                 // B1 0B 01 00 00 BB. Only the low 8 bits of Intensity are sent.
-                byte[] sendData = new byte[] { (byte)Convert.ToInt32("B1", 16), (byte)Convert.ToInt32(address, 16), (byte)Convert.ToInt32("01", 16), (byte)Intensity, (byte)Convert.ToInt32("00", 16), ((byte)(((byte)Convert.ToInt32("B1", 16)) ^ ((byte)Convert.ToInt32(address, 16)) ^ ((byte)Convert.ToInt32("01", 16)) ^ ((byte)Intensity) ^ ((byte)Convert.ToInt32("00", 16)))) };
+                byte[] sendData = new byte[] { 0xB1, address, 0x01, (byte)Intensity, 0x00, (byte)(0xB1 ^ address ^ 0x01 ^ (byte)Intensity ^ 0x00) };
                 serialPort.Write(sendData, 0, sendData.Length);
             }
             catch
@@ -123,9 +123,9 @@ namespace Brivono.Dalvarix.Model.CameraLight
                     return;
                 if (!serialPort.IsOpen)
                     return;
-                string address = Convert.ToString(0x0A + ch, 16);
+                byte address = (byte)(0x0A + ch);
                 // Command byte 0x00 instead of 0x01. ch=1 and Intensity=1 give B1 0B 00 01 00 BB.
-                byte[] sendData = new byte[] { (byte)Convert.ToInt32("B1", 16), (byte)Convert.ToInt32(address, 16), (byte)Convert.ToInt32("00", 16), (byte)Intensity, (byte)Convert.ToInt32("00", 16), ((byte)(((byte)Convert.ToInt32("B1", 16)) ^ ((byte)Convert.ToInt32(address, 16)) ^ ((byte)Convert.ToInt32("00", 16)) ^ ((byte)Intensity) ^ ((byte)Convert.ToInt32("00", 16)))) };
+                byte[] sendData = new byte[] { 0xB1, address, 0x00, (byte)Intensity, 0x00, (byte)(0xB1 ^ address ^ 0x00 ^ (byte)Intensity ^ 0x00) };
                 serialPort.Write(sendData, 0, sendData.Length);
             }
             catch { }
