@@ -34,7 +34,7 @@ namespace Brivono.Dalvarix.Model.Robot
                 {
                     byte[] rec_bytes = new byte[1024];
                     //将接受到的数据存入到输入  arr中
-                    int rec_len = _clientSocket.Receive(rec_bytes);
+                    _clientSocket.Receive(rec_bytes);
                 }
                 Thread.Sleep(100);
                 l = _clientSocket.Available;
@@ -42,14 +42,14 @@ namespace Brivono.Dalvarix.Model.Robot
                 {
                     byte[] rec_bytes = new byte[1024];
                     //将接受到的数据存入到输入  arr中
-                    int rec_len = _clientSocket.Receive(rec_bytes);
+                    _clientSocket.Receive(rec_bytes);
                 }
                 // IsConnect becomes true once the TCP connect succeeds; the greeting is not
                 // checked.
                 IsConnect = true;
                 return true;
             }
-            catch (Exception e)
+            catch
             {
                 IsConnect = false;
                 return false;
@@ -73,7 +73,7 @@ namespace Brivono.Dalvarix.Model.Robot
                 {
                     byte[] rec_bytes = new byte[1024];
                     //将接受到的数据存入到输入  arr中
-                    int rec_len = _clientSocket.Receive(rec_bytes);
+                    _clientSocket.Receive(rec_bytes);
                 }
                 byte[] buff = Encoding.ASCII.GetBytes(msg + "\r\n");
                 _clientSocket.Send(buff);
@@ -82,21 +82,15 @@ namespace Brivono.Dalvarix.Model.Robot
                 if (msg == "RES")
                 {
                     Close();
-                    return "Robot Socket Off Line!";
+                    return offline;
                 }
                 //设置接收数据的字节数组大小
                 var recBytes = new byte[1024];
                 //将接受到的数据存入到输入  arr中
                 int recLen = _clientSocket.Receive(recBytes);
                 if (recLen == 0) { Close(); return ""; }
-                byte[] rec_byte = new byte[recLen];
-                for (int i = 0; i < recLen; i++)
-                {
-                    rec_byte[i] = recBytes[i];
-                }
-
                 //字节数组转换为字符串
-                var recStr = Encoding.ASCII.GetString(rec_byte);
+                var recStr = Encoding.ASCII.GetString(recBytes, 0, recLen);
                 recStr = recStr.Replace("\r\n", "");
                 return recStr;
             }
@@ -106,7 +100,7 @@ namespace Brivono.Dalvarix.Model.Robot
                 // called again.
                 IsConnect = false;
                 Close();
-                return "Robot Socket Off Line!";
+                return offline;
             }
         }
 
@@ -156,8 +150,6 @@ namespace Brivono.Dalvarix.Model.Robot
 
         public static bool ReadAllParameters(ref SettingDatas paras)
         {
-            bool bRet = true;
-
             if (IsConnect)
             {
                 var ars = Send("RCP A").Split(',');
@@ -172,7 +164,7 @@ namespace Brivono.Dalvarix.Model.Robot
                 paras.IsDownHave = Send(RobotCmd.INPUTAAddr + "9") == "0";
             }
 
-            return bRet;
+            return true;
         }
     }
 }
