@@ -40,7 +40,7 @@ namespace Brivono.Dalvarix.Model
             // once the native call returns. The wrappers below keep their buffers allocated.
             IntPtr rootPath = Marshal.StringToCoTaskMemAuto(Rootpath);
             IntPtr proType = Marshal.StringToCoTaskMemAuto(ProType);
-            var result = LedInit(rootPath, proType) == OK ? true : false;
+            var result = LedInit(rootPath, proType) == OK;
             Marshal.FreeCoTaskMem(rootPath);
             Marshal.FreeCoTaskMem(proType);
             return result;
@@ -52,7 +52,7 @@ namespace Brivono.Dalvarix.Model
             IntPtr proType = Marshal.StringToCoTaskMemAuto(ProType);
             IntPtr key = Marshal.StringToCoTaskMemAuto(Key);
             IntPtr value = Marshal.StringToCoTaskMemAuto(Value);
-            return Write(rootPath, proType, key, value) == OK ? true : false;
+            return Write(rootPath, proType, key, value) == OK;
         }
 
         public static bool WriteConfigs(string Rootpath, string ProType, string Key, int Value)
@@ -62,7 +62,7 @@ namespace Brivono.Dalvarix.Model
             IntPtr key = Marshal.StringToCoTaskMemAuto(Key);
             // The int is passed as its decimal text, for example 42 becomes "42".
             IntPtr value = Marshal.StringToCoTaskMemAuto(Value.ToString());
-            return Write(rootPath, proType, key, value) == OK ? true : false;
+            return Write(rootPath, proType, key, value) == OK;
         }
 
         public static bool WriteConfigs(string Rootpath, string ProType, string Key, bool Value)
@@ -73,7 +73,7 @@ namespace Brivono.Dalvarix.Model
             // bool.ToString produces "True" or "False", so the native side receives those exact
             // words.
             IntPtr value = Marshal.StringToCoTaskMemAuto(Value.ToString());
-            return Write(rootPath, proType, key, value) == OK ? true : false;
+            return Write(rootPath, proType, key, value) == OK;
         }
 
         public static bool ReadConfigs(string Rootpath, string ProType, string Key, ref string Value)
@@ -84,7 +84,7 @@ namespace Brivono.Dalvarix.Model
             // The buffer the native Read writes into is only as large as the incoming Value
             // string; the caller has to pre-size Value to hold the longest expected result.
             IntPtr value = Marshal.StringToCoTaskMemAuto(Value);
-            var result = Read(rootPath, proType, key, value) == OK ? true : false;
+            var result = Read(rootPath, proType, key, value) == OK;
             // Data written through an Auto (Unicode) buffer is read back as ANSI, so the native
             // side has to write single-byte text for this to decode correctly.
             Value = Marshal.PtrToStringAnsi(value);
@@ -97,7 +97,7 @@ namespace Brivono.Dalvarix.Model
             IntPtr proType = Marshal.StringToCoTaskMemAuto(ProType);
             // Like ReadConfigs, the output buffer is sized from the incoming Value.
             IntPtr value = Marshal.StringToCoTaskMemAuto(Value);
-            var result = Find(rootPath, proType, value) == OK ? true : false;
+            var result = Find(rootPath, proType, value) == OK;
             Value = Marshal.PtrToStringAnsi(value);
             return result;
         }

@@ -51,8 +51,7 @@ namespace Brivono.Dalvarix.Model
             // Reads every configuration row tagged UpperPCGeneral and maps them by name onto
             // UpperPCGeneralParam's properties.
             var configs = _service.GetBytargetOjbectValue(TargetOjbect.UpperPCGeneral.ToString());
-            var param = configs.AsDictionary().ToObject<UpperPCGeneralParam>();
-            return param;
+            return configs.AsDictionary().ToObject<UpperPCGeneralParam>();
         }
         #endregion Private Methods
     }

@@ -33,8 +33,7 @@ namespace Brivono.Dalvarix.Model
         {
             DateTime now = DateTime.Now;
             int iNow = now.ToString("HHmmss").ToInt();
-            // The iNow >= 0 test is always true, because HHmmss is never negative.
-            if (iNow >= 0 && iNow < startTime && shift == ShiftType.B.ToString()) //处理凌晨时间班次问题
+            if (iNow < startTime && shift == ShiftType.B.ToString()) //处理凌晨时间班次问题
             {
                 return now.AddDays(-1).ToShortDate();
             }

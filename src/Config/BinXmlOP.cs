@@ -76,8 +76,7 @@ namespace Brivono.Dalvarix.Model.Config
             }
             streamReader.Close();
             // An empty file yields no XML, so deserializing throws InvalidOperationException.
-            T t = DeseriaLizeObj<T>(content);
-            return t;
+            return DeseriaLizeObj<T>(content);
         }
 
 

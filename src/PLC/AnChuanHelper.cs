@@ -273,11 +273,10 @@ namespace Brivono.Dalvarix.Model.PLC
             get { return _infoNum; }
             set
             {
-                int val = value;
-                if (val != _infoNum)
+                if (value != _infoNum)
                 {
-                    _infoNum = val;
-                    OnWrongNumChanged?.Invoke(null, val);
+                    _infoNum = value;
+                    OnWrongNumChanged?.Invoke(null, value);
                 }
             }
         }
@@ -612,8 +611,7 @@ namespace Brivono.Dalvarix.Model.PLC
             {
                 return false;
             }
-            bool flag = pData[0] == 1 ? true : false;
-            return flag;
+            return pData[0] == 1;
         }
         #endregion
 

@@ -25,7 +25,6 @@ namespace Brivono.Dalvarix.Model.PLC
         /// is not reflected here.
         /// </summary>
         public static string XmlTempeletPath = Parameters.MechaniceSetingsDir + "\\Template.xml";
-        private static System.Diagnostics.Stopwatch sssp = new System.Diagnostics.Stopwatch();
 
         #region 小车位置
         /// <summary>
@@ -357,14 +356,12 @@ namespace Brivono.Dalvarix.Model.PLC
             }
             set
             {
-                var temp = value;
-              
-                if (temp != _infoNum)
+                if (value != _infoNum)
                 {
-                    _infoNum = temp;
+                    _infoNum = value;
                     if (OnWrongNumChanged != null)
                     {
-                        OnWrongNumChanged(null, temp);
+                        OnWrongNumChanged(null, value);
                     }
                 }
             }

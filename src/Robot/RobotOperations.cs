@@ -115,17 +115,12 @@ namespace Brivono.Dalvarix.Model.Robot
         /// </summary>
         public static Tuple<string, string> Maping(string stastion)
         {
-            string addr;
             // Station is lowercased here, unlike the pick and place methods, which uppercase it.
             string station = stastion.ToLower();
-            string cmdAddr = RobotCmd.MAPAddr + station;
-            addr = cmdAddr;
-            var result = RobotClient.Send(addr);
+            var result = RobotClient.Send(RobotCmd.MAPAddr + station);
             if (result == ">")
             {
-                cmdAddr = "RSR";
-                addr = cmdAddr;
-                string result1 = RobotClient.Send(addr);
+                string result1 = RobotClient.Send("RSR");
                 if (result1 != "?")
                 {
                     return new Tuple<string, string>("0", result1);
@@ -221,10 +216,10 @@ namespace Brivono.Dalvarix.Model.Robot
             //取
             string isOk = RobotClient.Send(RobotCmd.INPUTAAddr + "6");
             // Input reply "0" is taken as a wafer present.
-            StaticConfigs.settings.IsUpHave = isOk == "0" ? true : false;
+            StaticConfigs.settings.IsUpHave = isOk == "0";
             //放
             isOk = RobotClient.Send(RobotCmd.INPUTAAddr + "9");
-            StaticConfigs.settings.IsDownHave = isOk == "0" ? true : false;
+            StaticConfigs.settings.IsDownHave = isOk == "0";
             return "0";
         }
 
@@ -390,7 +385,6 @@ namespace Brivono.Dalvarix.Model.Robot
         /// <returns></returns>
         public static bool SetPara(int StationIndex, bool IsUpHand, RobotGetSetPara rgsp)
         {
-            bool Result = true;
             string station = "";
             string hand = "";
             if (IsUpHand) hand = "A"; else hand = "B";
@@ -442,7 +436,7 @@ namespace Brivono.Dalvarix.Model.Robot
             result = RobotClient.Send(cmd);
             if (result != ">") return false;
             result = "";
-            return Result;
+            return true;
         }
 
         /// <summary>
@@ -450,7 +444,6 @@ namespace Brivono.Dalvarix.Model.Robot
         /// </summary>
         public static bool SetPara(int StationIndex, MappingPara Mpp)
         {
-            bool Result = true;
             string station = GetStationByIndex(StationIndex);
             string cmd = RobotCmd.SPSCAddr + station + " " + Mpp.TPosition.ToString() + " " + Mpp.RWPosition.ToString()
                 + " " + Mpp.ZPosition.ToString();
@@ -477,7 +470,7 @@ namespace Brivono.Dalvarix.Model.Robot
             result = RobotClient.Send(cmd);
             if (result != ">") return false;
             result = "";
-            return Result;
+            return true;
         }
 
 
