@@ -48,7 +48,7 @@ namespace Brivono.Dalvarix.Model
         /// <summary>
         /// Depends on the process working directory at startup, not on the executable's folder.
         /// </summary>
-        public static string ConfigsDir { get; set; } = Path.Combine(Environment.CurrentDirectory.ToString(), "Configurations");
+        public static string ConfigsDir { get; set; } = Path.Combine(Environment.CurrentDirectory, "Configurations");
         public static string WrongNumPath { get; set; } = Path.Combine(ConfigsDir, "ALARM CONTROLLER.txt");
         public static string ReportTitlePath { get; set; } = Path.Combine(ConfigsDir, "CSVTITLE.MKC");
 
@@ -249,7 +249,7 @@ namespace Brivono.Dalvarix.Model
             var year = current.ToString("yyyy");
             var yearMonth = current.ToString("yyyyMM");
             var yearMonthDay = current.ToString("yyyyMMdd");
-            var path = System.IO.Path.Combine(StaticConfigs.DalvarixTypeInfos.SingleImageDir, year, yearMonth, yearMonthDay, ledType);
+            var path = Path.Combine(StaticConfigs.DalvarixTypeInfos.SingleImageDir, year, yearMonth, yearMonthDay, ledType);
 
             if (!Directory.Exists(path))
             {

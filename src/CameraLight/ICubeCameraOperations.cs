@@ -463,7 +463,7 @@ namespace Brivono.Dalvarix.Model.CameraLight
         private int g_TriggerMode = 0;
         public const int NUM_OF_PARAM = 3;
         private int g_iCurrentParam = 0;
-        private int[] nParamNum = { 1, 2, 7 };
+        private int[] nParamNum = { ICube.REG_BRIGHTNESS, ICube.REG_CONTRAST, ICube.REG_EXPOSURE_TIME };
         private string[] nParamName = { "REG_BRIGHTNESS", "REG_CONTRAST", "REG_EXPOSURE_TIME" };
         private int _mode = 0;
         private int index = -1;
@@ -531,7 +531,7 @@ namespace Brivono.Dalvarix.Model.CameraLight
             // code still holds its pointer; a local would be collected and the callback would
             // crash.
             cb = new MyCallback(MyCallbackFunc);
-            IntPtr newPtr = System.Runtime.InteropServices.Marshal.GetFunctionPointerForDelegate(cb);
+            IntPtr newPtr = Marshal.GetFunctionPointerForDelegate(cb);
             nRet = ICube.ICubeSDK_SetCallback(g_iCurrentCam, ICube.CALLBACK_RGB, newPtr, 0);
             if (nRet != ICube.IC_SUCCESS)
             {
@@ -639,7 +639,6 @@ namespace Brivono.Dalvarix.Model.CameraLight
             return true;
 
         }
-        System.Diagnostics.Stopwatch sp = new System.Diagnostics.Stopwatch();
         /// <summary>
         /// Fires one software trigger; the image arrives later through the callback, not from this
         /// call. Works only after opening in mode 1.
