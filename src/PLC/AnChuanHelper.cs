@@ -447,40 +447,48 @@ namespace Brivono.Dalvarix.Model.PLC
 
 
         /// <summary>
-        /// Writes one 16-bit word, 1 or 0, to a bit register. Each call opens the controller first
-        /// and closes it again. Returns false when the open, the handle lookup or the write fails.
+        /// Runs one write between ConnectCard and DisConnect while holding g_lock. Returns false
+        /// when the open or the write fails; every path, a failed open included, closes the
+        /// controller.
         /// </summary>
-        public static bool SetBoolean(string address, bool flag)
+        private static bool WriteConnected(System.Func<bool> write)
         {
             lock (g_lock)
             {
                 try
                 {
-                    if (!ConnectCard())
-                    {
-                        return false;
-                    }
-                    // The two shared one-element arrays hold 1 and 0. bitZero holds 0 because new ushort
-                    // arrays are zero-filled.
-                    var bit = flag ? bitOne : bitZero;
-                    uint ret = 0, hRegister = 0;
-                    ret = CMotionAPI.ymcGetRegisterDataHandle(address, ref hRegister);
-                    if (ret != APIDefine.MMC_OK)
-                    {
-                        return false;
-                    }
-                    else
-                    {
-                        ret = CMotionAPI.ymcSetRegisterData(hRegister, 1, bit);
-                        return ret == APIDefine.MMC_OK;
-                    }
+                    return ConnectCard() && write();
                 }
                 finally
                 {
-                    // Every path, a failed open included, closes the controller.
                     DisConnect();
                 }
             }
+        }
+
+        /// <summary>
+        /// Writes one 16-bit word, 1 or 0, to a bit register. Each call opens the controller first
+        /// and closes it again. Returns false when the open, the handle lookup or the write fails.
+        /// </summary>
+        public static bool SetBoolean(string address, bool flag)
+        {
+            return WriteConnected(() =>
+            {
+                // The two shared one-element arrays hold 1 and 0. bitZero holds 0 because new ushort
+                // arrays are zero-filled.
+                var bit = flag ? bitOne : bitZero;
+                uint ret = 0, hRegister = 0;
+                ret = CMotionAPI.ymcGetRegisterDataHandle(address, ref hRegister);
+                if (ret != APIDefine.MMC_OK)
+                {
+                    return false;
+                }
+                else
+                {
+                    ret = CMotionAPI.ymcSetRegisterData(hRegister, 1, bit);
+                    return ret == APIDefine.MMC_OK;
+                }
+            });
         }
 
         /// <summary>
@@ -489,34 +497,22 @@ namespace Brivono.Dalvarix.Model.PLC
         /// </summary>
         public static bool SetInt(string address, int value)
         {
-            lock (g_lock)
+            return WriteConnected(() =>
             {
-                try
+                uint hRegister = 0;
+                uint lNumberOfData = 1;
+                int[] pData = { value };
+                var retcode = CMotionAPI.ymcGetRegisterDataHandle(address, ref hRegister);
+                if (retcode != APIDefine.MMC_OK)
                 {
-                    if (!ConnectCard())
-                    {
-                        return false;
-                    }
-                    uint hRegister = 0;
-                    uint lNumberOfData = 1;
-                    int[] pData = { value };
-                    var retcode = CMotionAPI.ymcGetRegisterDataHandle(address, ref hRegister);
-                    if (retcode != APIDefine.MMC_OK)
-                    {
-                        return false;
-                    }
-                    else
-                    {
-                        retcode = CMotionAPI.ymcSetRegisterData(hRegister, lNumberOfData, pData);
-                        return retcode == APIDefine.MMC_OK;
-                    }
+                    return false;
                 }
-                finally
+                else
                 {
-                    // Every path, a failed open included, closes the controller.
-                    DisConnect();
+                    retcode = CMotionAPI.ymcSetRegisterData(hRegister, lNumberOfData, pData);
+                    return retcode == APIDefine.MMC_OK;
                 }
-            }
+            });
         }
 
         /// <summary>
